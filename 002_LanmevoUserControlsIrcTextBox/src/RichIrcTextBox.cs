@@ -20,6 +20,14 @@ namespace Lanmevo.UserControls.IrcTextBox
 		private const int WM_VSCROLL = 0x115;
 		private readonly IntPtr SB_BOTTOM = (IntPtr)7;
 		
+		public RichIrcTextBox()
+		{
+			rtfeditedtext = new ArrayList();
+			originalIrcString = new ArrayList();
+			AllCodeMatches = new Regex(Parse.IrcAllColorCodes);
+			InitializeComponent();
+		}
+		
 		public bool IsBottomPreferred {
 			get { return isBottomPreferred; }
 			set { isBottomPreferred = value; }

@@ -9,5 +9,7 @@ if [ -z "$DISPLAY" ]; then
   export DISPLAY=:99
   sleep 1
 fi
+# The tests write programs into the registry: Mono keeps HKLM under this folder.
+export MONO_REGISTRY_PATH=$(mktemp -d)
 dotnet build Product.slnx
 dotnet test tests/Tests.csproj --no-build "$@"

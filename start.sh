@@ -1,14 +1,26 @@
 #!/usr/bin/env bash
-# Starts a program of the solution against the web stand-in: ./start.sh sopdownloadgui
-# Builds if needed, serves the stand-in installers from a fresh folder through http_proxy, and uses Xvfb
-# when no DISPLAY is set.
+# Starts a program of the solution against the web stand-in: ./start.sh sopdownloadgui|lanlelia
+# Builds if needed, serves the stand-in installers, the news feed and the update from a fresh folder through
+# http_proxy, and uses Xvfb when no DISPLAY is set.
 set -e
 cd "$(dirname "$0")"
 dotnet build Product.slnx -v q -nologo >/dev/null
 www=$(mktemp -d)
-mkdir -p "$www/downloads.example"
-cp stubs/installer/bin/Debug/net48/installer.exe "$www/downloads.example/sopcast-setup"
-cp stubs/installer/bin/Debug/net48/installer.exe "$www/downloads.example/torrentstream-setup"
+mkdir -p "$www/downloads.example" "$www/download.example" "$www/www.voetbalinfo.nl"
+for f in downloads.example/sopcast-setup downloads.example/torrentstream-setup download.example/setup; do
+  cp stubs/installer/bin/Debug/net48/installer.exe "$www/$f"
+done
+today=$(date -R); yesterday=$(date -R -d yesterday)
+cat > "$www/www.voetbalinfo.nl/rss_extern.php" <<RSS
+<?xml version="1.0"?>
+<rss version="2.0"><channel><title>Voetbalinfo</title>
+<item><title>Late winner in the derby</title><link>http://www.voetbalinfo.nl/news/1</link><pubDate>$today</pubDate><description>A goal in the last minute decided the derby.</description></item>
+<item><title>Coach signs new contract</title><link>http://www.voetbalinfo.nl/news/2</link><pubDate>$today</pubDate><description>The coach stays two more years.</description></item>
+<item><title>Transfer window closes</title><link>http://www.voetbalinfo.nl/news/3</link><pubDate>$yesterday</pubDate><description>The last <b>deals</b> of the summer.</description></item>
+</channel></rss>
+RSS
+# Update writes update.exe into CommonApplicationData/GalsaNia, a folder the product's installer makes.
+mkdir -p /usr/share/GalsaNia
 port=${WEB_PORT:-8089}
 mono stubs/web/bin/Debug/net48/web.exe "$port" "$www" &
 web=$!
@@ -22,5 +34,6 @@ if [ -z "$DISPLAY" ]; then
 fi
 case "$1" in
   sopdownloadgui) mono 001_SopDownloadGui/bin/Debug/net48/SopDownloadGui.exe ;;
-  *) echo "usage: $0 sopdownloadgui"; exit 2 ;;
+  lanlelia) mono 003_LanleLia/src/bin/Debug/net48/LanleLia.exe ;;
+  *) echo "usage: $0 sopdownloadgui|lanlelia"; exit 2 ;;
 esac

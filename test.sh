@@ -11,5 +11,6 @@ if [ -z "$DISPLAY" ]; then
 fi
 # The tests write programs into the registry: Mono keeps HKLM under this folder.
 export MONO_REGISTRY_PATH=$(mktemp -d)
+stubs/irc/start.sh
 dotnet build Product.slnx
 dotnet test tests/Tests.csproj --no-build "$@"

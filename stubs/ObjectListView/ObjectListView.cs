@@ -45,8 +45,21 @@ namespace BrightIdeasSoftware
 
 		public List<OLVColumn> AllColumns { get; private set; }
 		public TextOverlay OverlayText { get; private set; }
-		public OLVColumn PrimarySortColumn { get; set; }
-		public SortOrder PrimarySortOrder { get; set; }
+		private OLVColumn primarySortColumn;
+		private SortOrder primarySortOrder;
+
+		/// <summary>Setting the sort column or order sorts the rows that are shown.</summary>
+		public OLVColumn PrimarySortColumn
+		{
+			get { return primarySortColumn; }
+			set { primarySortColumn = value; if (objects.Count > 0) BuildList(); }
+		}
+
+		public SortOrder PrimarySortOrder
+		{
+			get { return primarySortOrder; }
+			set { primarySortOrder = value; if (objects.Count > 0) BuildList(); }
+		}
 		public Color AlternateRowBackColor { get; set; }
 		public bool UseAlternatingBackColors { get; set; }
 		public bool UseHyperlinks { get; set; }

@@ -4,11 +4,12 @@
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 grep -q "irc.sportchat.example" /etc/hosts || echo "127.0.0.1 irc.sportchat.example" >> /etc/hosts
-if ! pgrep -x ngircd >/dev/null; then
+running() { [ -f "$1" ] && kill -0 "$(cat "$1")" 2>/dev/null; }
+if ! running /tmp/sportchat-ngircd.pid; then
   ngircd -f "$here/ngircd.conf"
 fi
-if ! pgrep -f atheme-services >/dev/null; then
-  data=${ATHEME_DATA:-/tmp/sportchat-atheme}
+data=/tmp/sportchat-atheme
+if ! running "$data/atheme.pid"; then
   mkdir -p "$data"
   cp "$here/atheme.conf" "$data/atheme.conf"
   chown -R irc:irc "$data"

@@ -27,6 +27,8 @@ namespace LanleLia
         private System.Windows.Forms.GroupBox grpSearch;
         private System.Windows.Forms.Button btnCancel;
         private DevExpress.XtraEditors.LabelControl labelControl1;
+        private System.Windows.Forms.Button btnBrowse;
+        private System.Windows.Forms.OpenFileDialog fileBrowser;
 
         protected override void Dispose(bool disposing)
         {
@@ -55,6 +57,8 @@ namespace LanleLia
             this.bgFindFiles = new System.ComponentModel.BackgroundWorker();
             this.grpSearch = new System.Windows.Forms.GroupBox();
             this.btnCancel = new System.Windows.Forms.Button();
+            this.btnBrowse = new System.Windows.Forms.Button();
+            this.fileBrowser = new System.Windows.Forms.OpenFileDialog();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.panelSearching)).BeginInit();
             this.panelSearching.SuspendLayout();
@@ -165,6 +169,19 @@ namespace LanleLia
             this.olvPath.IsEditable = false;
             this.olvPath.Sortable = false;
             // 
+            // btnBrowse
+            // 
+            resources.ApplyResources(this.btnBrowse, "btnBrowse");
+            this.btnBrowse.Name = "btnBrowse";
+            this.btnBrowse.UseVisualStyleBackColor = true;
+            this.btnBrowse.Click += new System.EventHandler(this.btnBrowse_Click);
+            // 
+            // fileBrowser
+            // 
+            this.fileBrowser.FileName = "tsplayer.exe";
+            this.fileBrowser.Filter = "tsplayer.exe|tsplayer.exe";
+            this.fileBrowser.FileOk += new System.ComponentModel.CancelEventHandler(this.fileBrowser_FileOk);
+            // 
             // btnSave
             // 
             resources.ApplyResources(this.btnSave, "btnSave");
@@ -198,6 +215,7 @@ namespace LanleLia
             resources.ApplyResources(this.grpSearch, "grpSearch");
             this.grpSearch.Controls.Add(this.panelSearching);
             this.grpSearch.Controls.Add(this.btnSearch);
+            this.grpSearch.Controls.Add(this.btnBrowse);
             this.grpSearch.Controls.Add(this.listSearchResults);
             this.grpSearch.Name = "grpSearch";
             this.grpSearch.TabStop = false;
@@ -271,6 +289,11 @@ namespace LanleLia
             }
         }
 
+        private void btnBrowse_Click(object sender, EventArgs e)
+        {
+            fileBrowser.ShowDialog(this);
+        }
+
         private void btnSearch_Click(object sender, EventArgs e)
         {
             listSearchResults.EmptyListMsg = null;
@@ -309,7 +332,9 @@ namespace LanleLia
 
                 foreach (string subDirectory in subDirectories)
                 {
-                    FindFile(subDirectory, targetFileName);
+                    // Symbolic links to directories are not followed: under Mono they lead in circles.
+                    if ((File.GetAttributes(subDirectory) & FileAttributes.ReparsePoint) == 0)
+                        FindFile(subDirectory, targetFileName);
                 }
             }
             catch { }

@@ -62,7 +62,7 @@ namespace LanleLia
 
 		private void mnuFeedback_Click(object sender, EventArgs e)
 		{
-			new Feedback().Show(this);
+			new Feedback().ShowDialog(this);
 		}
 
 		private void mnuFindPlayer_Click(object sender, EventArgs e)

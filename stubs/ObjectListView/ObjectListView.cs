@@ -35,6 +35,7 @@ namespace BrightIdeasSoftware
 		private List<object> objects = new List<object>();
 		private List<object> shown = new List<object>();
 		private string emptyListMsg;
+		private bool building;
 
 		public ObjectListView()
 		{
@@ -126,6 +127,7 @@ namespace BrightIdeasSoftware
 				}
 			}
 			int selected = SelectedIndices.Count == 1 ? SelectedIndices[0] : -1;
+			building = true;
 			BeginUpdate();
 			Items.Clear();
 			Groups.Clear();
@@ -145,6 +147,7 @@ namespace BrightIdeasSoftware
 			}
 			if (selected >= 0 && selected < Items.Count) Items[selected].Selected = true;
 			EndUpdate();
+			building = false;
 			FillFreeSpace();
 			Invalidate();
 		}
@@ -174,8 +177,15 @@ namespace BrightIdeasSoftware
 			FillFreeSpace();
 		}
 
+		/// <summary>Rebuilding the rows keeps the selection without raising the event again.</summary>
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			if (!building) base.OnSelectedIndexChanged(e);
+		}
+
 		protected override void OnItemCheck(ItemCheckEventArgs ice)
 		{
+			if (building) return;
 			base.OnItemCheck(ice);
 			object row = GetModelObject(ice.Index);
 			if (row != null && BooleanCheckStatePutter != null)

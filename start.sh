@@ -4,6 +4,8 @@
 # http_proxy, and uses Xvfb when no DISPLAY is set.
 set -e
 cd "$(dirname "$0")"
+# Windows Forms needs an X display: without one, run again under Xvfb.
+[ -n "$DISPLAY" ] || exec xvfb-run -a -s "-screen 0 1024x768x24" "$0" "$@"
 dotnet build Product.slnx -v q -nologo >/dev/null
 www=$(mktemp -d)
 mkdir -p "$www/downloads.example" "$www/download.example" "$www/www.voetbalinfo.nl"
@@ -24,16 +26,10 @@ mkdir -p /usr/share/GalsaNia
 port=${WEB_PORT:-8089}
 mono stubs/web/bin/Debug/net48/web.exe "$port" "$www" &
 web=$!
-trap 'kill $web $xvfb 2>/dev/null' EXIT
+trap 'kill $web 2>/dev/null' EXIT
 export http_proxy=http://127.0.0.1:$port/
-if [ -z "$DISPLAY" ]; then
-  Xvfb :99 -screen 0 1024x768x24 >/dev/null 2>&1 &
-  xvfb=$!
-  export DISPLAY=:99
-  sleep 1
-fi
 case "$1" in
   sopdownloadgui) mono 001_SopDownloadGui/bin/Debug/net48/SopDownloadGui.exe ;;
-  lanlelia) mono 003_LanleLia/src/bin/Debug/net48/LanleLia.exe ;;
+  lanlelia) stubs/irc/start.sh; mono 003_LanleLia/src/bin/Debug/net48/LanleLia.exe ;;
   *) echo "usage: $0 sopdownloadgui|lanlelia"; exit 2 ;;
 esac

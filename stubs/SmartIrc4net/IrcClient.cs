@@ -8,23 +8,18 @@ using System.Text;
 
 namespace Meebey.SmartIrc4net
 {
-	public enum SendType { Message, Action, Notice }
 	public enum ReplyCode { Null = 0, List = 322, ListEnd = 323 }
-	public enum ReceiveType { Unknown, ChannelMessage, QueryMessage, QueryNotice, ChannelNotice, Join, Part, Quit, NickChange, Names, List, Error, Info }
 
 	public class IrcMessageData
 	{
 		public string RawMessage { get; internal set; }
 		public string Nick { get; internal set; }
-		public string Ident { get; internal set; }
-		public string Host { get; internal set; }
 		public string Command { get; internal set; }
 		public ReplyCode ReplyCode { get; internal set; }
 		public string[] RawMessageArray { get; internal set; }
 		public string[] Parameters { get; internal set; }
 		public string Channel { get; internal set; }
 		public string Message { get; internal set; }
-		public ReceiveType Type { get; internal set; }
 
 		/// <summary>Parses one line: [:prefix] command params [:trailing].</summary>
 		public static IrcMessageData Parse(string line)
@@ -36,9 +31,8 @@ namespace Meebey.SmartIrc4net
 				int space = rest.IndexOf(' ');
 				string prefix = space < 0 ? rest.Substring(1) : rest.Substring(1, space - 1);
 				rest = space < 0 ? "" : rest.Substring(space + 1);
-				int bang = prefix.IndexOf('!'), at = prefix.IndexOf('@');
+				int bang = prefix.IndexOf('!');
 				data.Nick = bang >= 0 ? prefix.Substring(0, bang) : prefix;
-				if (bang >= 0 && at > bang) { data.Ident = prefix.Substring(bang + 1, at - bang - 1); data.Host = prefix.Substring(at + 1); }
 			}
 			List<string> parameters = new List<string>();
 			int colon = rest.IndexOf(" :");
@@ -120,9 +114,7 @@ namespace Meebey.SmartIrc4net
 		public bool IsConnected { get { return tcp != null && tcp.Connected; } }
 		public bool IsRegistered { get; private set; }
 
-		public event EventHandler OnConnected;
 		public event EventHandler OnRegistered;
-		public event EventHandler OnDisconnected;
 		public event IrcEventHandler OnRawMessage;
 		public event IrcEventHandler OnChannelMessage;
 		public event IrcEventHandler OnQueryMessage;
@@ -139,7 +131,6 @@ namespace Meebey.SmartIrc4net
 			NetworkStream stream = tcp.GetStream();
 			reader = new StreamReader(stream, Encoding);
 			writer = new StreamWriter(stream, new UTF8Encoding(false)) { NewLine = "\r\n", AutoFlush = true };
-			if (OnConnected != null) OnConnected(this, EventArgs.Empty);
 		}
 
 		/// <summary>Registers with the first nick of the list; the next ones are tried while the server says a nick is in use.</summary>
@@ -163,15 +154,7 @@ namespace Meebey.SmartIrc4net
 		public void RfcList() { WriteLine("LIST"); }
 		public void RfcNick(string nick) { WriteLine("NICK " + nick); }
 		public void RfcPrivmsg(string destination, string message) { WriteLine("PRIVMSG " + destination + " :" + message); }
-		public void RfcNotice(string destination, string message) { WriteLine("NOTICE " + destination + " :" + message); }
 		public void RfcQuit(string message) { WriteLine("QUIT :" + message); }
-
-		public void SendMessage(SendType type, string destination, string message)
-		{
-			if (type == SendType.Notice) RfcNotice(destination, message);
-			else if (type == SendType.Action) RfcPrivmsg(destination, "\u0001ACTION " + message + "\u0001");
-			else RfcPrivmsg(destination, message);
-		}
 
 		public bool IsJoined(string channel)
 		{
@@ -196,7 +179,6 @@ namespace Meebey.SmartIrc4net
 			catch (IOException) { }
 			catch (ObjectDisposedException) { }
 			lock (joined) joined.Clear();
-			if (OnDisconnected != null) OnDisconnected(this, EventArgs.Empty);
 		}
 
 		private bool IsMe(string nick) { return string.Equals(nick, Nickname, StringComparison.OrdinalIgnoreCase); }
@@ -228,33 +210,27 @@ namespace Meebey.SmartIrc4net
 				case "NOTICE":
 					data.Channel = IsChannel(p[0]) ? p[0] : null;
 					bool notice = data.Command == "NOTICE";
-					data.Type = data.Channel != null ? (notice ? ReceiveType.ChannelNotice : ReceiveType.ChannelMessage) : (notice ? ReceiveType.QueryNotice : ReceiveType.QueryMessage);
-					IrcEventHandler handler = data.Type == ReceiveType.ChannelMessage ? OnChannelMessage : data.Type == ReceiveType.QueryMessage ? OnQueryMessage : data.Type == ReceiveType.QueryNotice ? OnQueryNotice : null;
+					IrcEventHandler handler = data.Channel != null ? (notice ? null : OnChannelMessage) : (notice ? OnQueryNotice : OnQueryMessage);
 					if (handler != null) handler(this, new IrcEventArgs(data));
 					break;
 				case "JOIN":
-					data.Type = ReceiveType.Join;
 					data.Channel = p[0];
 					if (IsMe(data.Nick)) lock (joined) joined.Add(p[0]);
 					if (OnJoin != null) OnJoin(this, new JoinEventArgs(data, p[0], data.Nick));
 					break;
 				case "PART":
-					data.Type = ReceiveType.Part;
 					data.Channel = p[0];
 					if (IsMe(data.Nick)) lock (joined) joined.RemoveAll(c => string.Equals(c, p[0], StringComparison.OrdinalIgnoreCase));
 					if (OnPart != null) OnPart(this, new PartEventArgs(data, p[0], data.Nick, p.Length > 1 ? p[1] : ""));
 					break;
 				case "QUIT":
-					data.Type = ReceiveType.Quit;
 					if (OnQuit != null) OnQuit(this, new QuitEventArgs(data, data.Nick, p.Length > 0 ? p[0] : ""));
 					break;
 				case "NICK":
-					data.Type = ReceiveType.NickChange;
 					if (IsMe(data.Nick)) Nickname = p[0];
 					if (OnNickChange != null) OnNickChange(this, new NickChangeEventArgs(data, data.Nick, p[0]));
 					break;
 				case "353":
-					data.Type = ReceiveType.Names;
 					data.Channel = p[2];
 					if (OnNames != null) OnNames(this, new NamesEventArgs(data, p[2], p[3].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
 					break;

@@ -106,6 +106,14 @@ namespace Tests
 				Assert.True(Util.Pump(() => chat.channelWindows.ContainsKey("#transfers")));
 				Type(chat.channelWindows["#transfers"], "/part");
 				Assert.True(Util.Pump(() => !chat.channelWindows.ContainsKey("#transfers")));
+
+				chat.Close();
+				Util.Pump(() => false, 1);
+				Assert.False(chat.Visible);
+				Assert.False(window.IsDisposed);
+				Assert.True(chat.client.IsJoined(Channel));
+				main.Close();
+				Assert.True(other.Saw("QUIT :\"LanleLia - " + Functions.getVersion()));
 			}
 		}
 

@@ -96,6 +96,20 @@ namespace Tests
 				Assert.Contains("Oth" + nick.Substring(3), window.lstUsers.Items.Cast<string>());
 				Assert.Contains(window.txtChat.Text.Split('\n'), l => l.Contains("joined " + Channel));
 
+				// With sounds on, a line naming the nick and a private message each play a sound. The chat
+				// handles them through BeginInvoke, which keeps what they throw: they are handled here again.
+				Settings.Default.sndNotification = true;
+				Meebey.SmartIrc4net.IrcEventArgs said = null, privately = null;
+				chat.client.OnChannelMessage += (s, a) => said = a;
+				chat.client.OnQueryMessage += (s, a) => privately = a;
+				other.Send("PRIVMSG " + Channel + " :well played " + nick);
+				other.Send("PRIVMSG " + nick + " :private hello");
+				var queries = Util.Get<Dictionary<string, ChatChannelWindow>>(chat, "queryWindows");
+				Assert.True(Util.Pump(() => queries.ContainsKey("Oth" + nick.Substring(3)) && queries["Oth" + nick.Substring(3)].txtChat.Text.Contains("private hello")));
+				Assert.Contains("well played " + nick, window.txtChat.Text);
+				Util.Call(chat, "channelMessage", said);
+				Util.Call(chat, "queryMessage", privately);
+
 				Type(window, "hello from the chat");
 				Assert.True(other.Saw("PRIVMSG " + Channel + " :hello from the chat"));
 				Assert.Contains("<" + nick + "> hello from the chat", window.txtChat.Text);

@@ -121,11 +121,15 @@ namespace Tests
 				Assert.True(find.fileCollection.Last().addedByUser);
 
 				var list = Util.Get<BrightIdeasSoftware.ObjectListView>(find, "listSearchResults");
-				list.Items[find.fileCollection.IndexOf(found)].Selected = true;
+				int last = find.fileCollection.Count - 1;
+				list.Items[last].Checked = true;
+				Assert.True(Util.Pump(() => !list.Items[0].Checked, 5));
+				Assert.True(list.Items[last].Checked);
+				Assert.Equal(new[] { last }, list.CheckedIndices.Cast<int>());
 				Assert.Single(find.fileCollection, r => r.selected);
 				Util.Get<Button>(find, "btnSave").PerformClick();
 				Settings.Default.Reload();
-				Assert.Equal(player, Settings.Default.tsPlayer);
+				Assert.Equal(browsed.FileName, Settings.Default.tsPlayer);
 			}
 			finally { Directory.Delete(folder, true); }
 		}

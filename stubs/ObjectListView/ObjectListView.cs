@@ -183,13 +183,22 @@ namespace BrightIdeasSoftware
 			if (!building) base.OnSelectedIndexChanged(e);
 		}
 
+		/// <summary>Once the check has finished, hands it to the putter, then shows the state that the getter gives.</summary>
 		protected override void OnItemCheck(ItemCheckEventArgs ice)
 		{
 			if (building) return;
 			base.OnItemCheck(ice);
 			object row = GetModelObject(ice.Index);
+			bool value = ice.NewValue == CheckState.Checked;
 			if (row != null && BooleanCheckStatePutter != null)
-				BooleanCheckStatePutter(row, ice.NewValue == CheckState.Checked);
+				BeginInvoke(new MethodInvoker(delegate
+				{
+					BooleanCheckStatePutter(row, value);
+					building = true;
+					for (int i = 0; i < Items.Count && BooleanCheckStateGetter != null; i++)
+						Items[i].Checked = BooleanCheckStateGetter(shown[i]);
+					building = false;
+				}));
 		}
 
 		protected override void OnMouseClick(MouseEventArgs e)

@@ -54,10 +54,11 @@ namespace Tests
 		{
 			var feedback = new Feedback();
 			feedback.Show(main);
+			Button send = Util.Get<Button>(feedback, "btnFeedback");
+			Assert.False(send.Enabled);
 			Util.Get<TextBox>(feedback, "txtName").Text = "Fan";
 			Util.Get<TextBox>(feedback, "txtMail").Text = "not-a-mail";
 			Util.Get<TextBox>(feedback, "txtFeedback").Text = "More matches & more streams";
-			Button send = Util.Get<Button>(feedback, "btnFeedback");
 			Assert.True(Util.Pump(() => Util.Get<PictureBox>(feedback, "errorMail").Visible, 5));
 			Assert.False(send.Enabled);
 

@@ -57,7 +57,7 @@ namespace LanleLia
 
 		private void mnuSettings_Click(object sender, EventArgs e)
 		{
-			new frmConfig().ShowDialog(this);
+			new frmConfig().Show(this);
 		}
 
 		private void mnuFeedback_Click(object sender, EventArgs e)

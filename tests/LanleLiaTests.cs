@@ -80,6 +80,7 @@ namespace Tests
 			Assert.False(startup.Visible);
 			Assert.False(startup.main.ircOpen());
 			Assert.True(startup.main.notifyIcon.Visible);
+			Assert.NotNull(startup.main.notifyIcon.Icon);
 		}
 
 		[Fact]

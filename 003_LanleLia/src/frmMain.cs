@@ -117,6 +117,7 @@ namespace LanleLia
 			// 
 			// notifyIcon
 			// 
+			this.notifyIcon.Icon = this.Icon;
 			this.notifyIcon.Text = "LanleLia";
 			this.notifyIcon.Visible = true;
 			// 

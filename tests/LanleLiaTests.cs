@@ -32,6 +32,10 @@ namespace Tests
 		[Fact]
 		public void WizardRelocalizesChecksNicksAndSaves()
 		{
+			// A first start has no saved settings yet: Mono's settings provider names its file.
+			System.IO.File.Delete((string)typeof(System.Configuration.SettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider")
+				.GetProperty("UserLocalFullPath", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null));
+			Settings.Default.Reload();
 			Culture("nl");
 			var wizard = new frmFirstRun();
 			wizard.Show();
@@ -40,6 +44,8 @@ namespace Tests
 			Assert.Equal("Welkom bij LanleLia! Kies je taal om te beginnen.", Util.Get<Label>(wizard, "lblWelcome").Text);
 			combo.EditValue = "en";
 			Assert.Equal("Welcome to LanleLia! Choose your language to begin.", Util.Get<Label>(wizard, "lblWelcome").Text);
+			combo.EditValue = "nl";
+			Assert.Equal("Welkom bij LanleLia! Kies je taal om te beginnen.", Util.Get<Label>(wizard, "lblWelcome").Text);
 
 			Util.Get<Button>(wizard, "btnNext").PerformClick();
 			Button submit = Util.Get<Button>(wizard, "btnSubmit");
@@ -62,7 +68,7 @@ namespace Tests
 			submit.PerformClick();
 			Settings.Default.Reload();
 			Assert.False(Settings.Default.firstrun);
-			Assert.Equal("en", Settings.Default.locale);
+			Assert.Equal("nl", Settings.Default.locale);
 			Assert.Equal("Keeper", Settings.Default.nickName);
 			Assert.Equal("Keeper_2", Settings.Default.nickAlternative);
 			Assert.False(wizard.Visible);

@@ -161,10 +161,8 @@ namespace LanleLia
         {
             // EditValue is assumed to hold a culture name such as "nl"; it is also used to build a
             // CultureInfo below.
-            if (comboLanguage.EditValue.ToString() != Properties.Settings.Default.locale)
-            {
-                Properties.Settings.Default.locale = comboLanguage.EditValue.ToString();
-            }
+            // Assigned even when unchanged: a setting never assigned is saved empty.
+            Properties.Settings.Default.locale = comboLanguage.EditValue.ToString();
             Properties.Settings.Default.nickName = txtNick.Text;
             Properties.Settings.Default.nickAlternative = txtNickAlternative.Text;
             // Clearing firstrun before Save makes the next launch skip this wizard.

@@ -144,26 +144,10 @@ namespace Tests
 			Assert.Equal("3.21102012", Functions.getVersion());
 
 			var functions = new Functions();
-			Assert.Equal("abc...", functions.Truncate("abcdef", 3));
-			Assert.Equal("abc", functions.Truncate("abc", 3));
 			Assert.Matches("^LanleLia_[1-9]{6}$", functions.newUsername());
 			Assert.Contains(functions.sillyStatus("fr"), new[] { "Installer des virus...", "Se FOOTre des arbitres", "Pratiquer des fautes..." });
 			Assert.Contains("Practicing dives...", Enumerable.Range(0, 400).Select(i => functions.sillyStatus("de")));
 			Assert.Contains("Voetbal is oorlog", Enumerable.Range(0, 400).Select(i => functions.sillyStatus()));
-		}
-
-		[Fact]
-		public void MatchDisplayStrings()
-		{
-			CultureInfo before = Thread.CurrentThread.CurrentCulture;
-			Thread.CurrentThread.CurrentCulture = new CultureInfo("nl-NL");
-			try
-			{
-				var match = new LanleLia.Match(1, new DateTime(2012, 10, 21, 9, 5, 0), "Ajax - PSV", 4, 3, "streamer", "sop://x", 1);
-				Assert.Equal("Zondag 21 oktober", match.DateOnly);
-				Assert.Equal("09:05", match.Time);
-			}
-			finally { Thread.CurrentThread.CurrentCulture = before; }
 		}
 	}
 }

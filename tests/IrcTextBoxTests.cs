@@ -20,6 +20,12 @@ namespace Tests
 					(string)box.RtfEditedText[0]);
 				Assert.StartsWith("abcdefghi\\{}", box.Text);
 			}
+			using (var digits = new RichIrcTextBox())
+			{
+				// A first line that begins with a digit stays apart from the font size before it.
+				digits.IrcWriteLine("5 goals");
+				Assert.StartsWith("5 goals", digits.Text);
+			}
 		}
 
 		[Fact]

@@ -72,7 +72,7 @@ namespace Lanmevo.UserControls.IrcTextBox
 		private string GetRtfFontStartString()
 		{
 			return @"\viewkind4\uc1\pard\cf" + GetRichTextBoxColorFormat(false) + @"\f0\fs" +
-				Math.Round(Font.Size * 2).ToString();
+				Math.Round(Font.Size * 2).ToString() + " ";
 		}
 		
 		private string GetStartOfRtfText()
@@ -134,7 +134,7 @@ namespace Lanmevo.UserControls.IrcTextBox
 			builder.Append(nline);
 			
 			// Remove strings.
-			builder.Replace("\\r\\n", "");
+			builder.Replace("\r\n", "");
 			
 			// Escape RTF characters.
 			builder.Replace(@"\", @"\\");

@@ -11,10 +11,11 @@ namespace Tests
 	public class SopDownloadGuiTests
 	{
 		const string Uninstall = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
+		const string Uninstall32 = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall";
 
-		static void Installed(string key, string name, string version)
+		static void Installed(string key, string name, string version, string under = Uninstall)
 		{
-			RegistryKey entry = Registry.LocalMachine.CreateSubKey(Uninstall + @"\" + key);
+			RegistryKey entry = Registry.LocalMachine.CreateSubKey(under + @"\" + key);
 			entry.SetValue("DisplayName", name);
 			entry.SetValue("DisplayVersion", version);
 		}
@@ -28,8 +29,9 @@ namespace Tests
 		static void Clean()
 		{
 			Registry.LocalMachine.CreateSubKey(Uninstall);
-			foreach (string name in new[] { "testsop", "testts" })
-				Registry.LocalMachine.DeleteSubKeyTree(Uninstall + @"\" + name, false);
+			foreach (string under in new[] { Uninstall, Uninstall32 })
+				foreach (string name in new[] { "testsop", "testsop2", "testts" })
+					Registry.LocalMachine.DeleteSubKeyTree(under + @"\" + name, false);
 			foreach (string file in new[] { "sopcast.exe", "TorrentStream.exe" })
 				File.Delete(Path.Combine(Path.GetTempPath(), file));
 		}
@@ -67,7 +69,9 @@ namespace Tests
 		{
 			Clean();
 			Installed("testsop", "SopCast", "3.5.0");
-			Installed("testts", "Torrent Stream", "1.0.6");
+			// A version that is no Version counts as none; the user's registry has no Uninstall key.
+			Installed("testsop2", "SopCast Beta", "beta");
+			Installed("testts", "Torrent Stream", "1.0.6", Uninstall32);
 			try
 			{
 				using (var form = new SopDownloadGui.Main())

@@ -62,13 +62,11 @@ namespace SopDownloadGui
                     // Verify based on the software name ...
                     if (func.findMultiple(req.name, software.Key))
                     {
-                        // This software is found ...
-                        if (software.Value != null)
+                        // This software is found, when its DisplayVersion converts to a Version ...
+                        Version installedVersion;
+                        if (Version.TryParse(software.Value, out installedVersion))
                         {
                             found = true;
-
-                            // Convert the DisplayVersion string to a Version
-                            var installedVersion = new Version(software.Value);
 
                             // Compare the installed version with the minimal version ...
                             if (installedVersion.CompareTo(req.minimalVersion) == -1)
@@ -162,6 +160,10 @@ namespace SopDownloadGui
             proc.StartInfo.FileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), _currentDownload.localFilename);
             try
             {
+                // A failed or cancelled download leaves no installer to run ...
+                if (e.Error != null || e.Cancelled)
+                    throw new InvalidOperationException("Download failed", e.Error);
+
                 // Run the installation ...
                 proc.Start();
 
@@ -184,6 +186,10 @@ namespace SopDownloadGui
             {
                 _currentDownload.status = SoftwareStatus.ErrorDownload;
             }
+
+            // Release the installer's process and this download's WebClient ...
+            proc.Dispose();
+            ((System.Net.WebClient)sender).Dispose();
 
             // Try starting the downloads again...
             startDownloads();

@@ -55,7 +55,7 @@ namespace SopDownloadGui
                 var keyName = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
                 var subkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyName);
 
-                foreach (var subkeyName in subkey.GetSubKeyNames())
+                foreach (var subkeyName in subkey?.GetSubKeyNames() ?? new string[0])
                 {
                     var key = subkey.OpenSubKey(subkeyName);
                     var displayName = key.GetValue("DisplayName") as string;
@@ -65,13 +65,15 @@ namespace SopDownloadGui
                         var version = key.GetValue("DisplayVersion") as string;
                         softwareList.Add(displayName, version);
                     }
+                    key.Close();
                 }
+                subkey?.Close();
 
                 //search in: CurrentUser
                 keyName = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
                 subkey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyName);
 
-                foreach (var subkeyName in subkey.GetSubKeyNames())
+                foreach (var subkeyName in subkey?.GetSubKeyNames() ?? new string[0])
                 {
                     var key = subkey.OpenSubKey(subkeyName);
                     var displayName = key.GetValue("DisplayName") as string;
@@ -81,13 +83,15 @@ namespace SopDownloadGui
                         var version = key.GetValue("DisplayVersion") as string;
                         softwareList.Add(displayName, version);
                     }
+                    key.Close();
                 }
+                subkey?.Close();
 
                 //search in: LocalMachine_32 on 64-bit Windows
                 keyName = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall";
                 subkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyName);
 
-                foreach (var subkeyName in subkey.GetSubKeyNames())
+                foreach (var subkeyName in subkey?.GetSubKeyNames() ?? new string[0])
                 {
                     var key = subkey.OpenSubKey(subkeyName);
                     var displayName = key.GetValue("DisplayName") as string;
@@ -97,7 +101,9 @@ namespace SopDownloadGui
                         var version = key.GetValue("DisplayVersion") as string;
                         softwareList.Add(displayName, version);
                     }
+                    key.Close();
                 }
+                subkey?.Close();
 
                 return softwareList;
             }

@@ -160,6 +160,11 @@ namespace Tests
 		[Fact]
 		public void RegisteredNickAsksAgainOnWrongPasswordThenIdentifies()
 		{
+			using (var prefilled = new ChatNickRegistered { userPassword = "right-pass" })
+			{
+				prefilled.Show();
+				Assert.True(Util.Get<Button>(prefilled, "btnOk").Enabled);
+			}
 			using (var owner = new RawIrc(nick))
 			{
 				owner.Send("PRIVMSG NickServ :REGISTER right-pass " + nick + "@mail.example");

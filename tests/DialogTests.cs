@@ -129,6 +129,7 @@ namespace Tests
 				Assert.Equal(new[] { last }, list.CheckedIndices.Cast<int>());
 				Assert.Single(find.fileCollection, r => r.selected);
 				Util.Get<Button>(find, "btnSave").PerformClick();
+				Assert.Equal(DialogResult.OK, find.DialogResult);
 				Settings.Default.Reload();
 				Assert.Equal(browsed.FileName, Settings.Default.tsPlayer);
 			}
@@ -143,6 +144,15 @@ namespace Tests
 			Assert.True(Util.Pump(() => update.IsDisposed, 15));
 			Assert.Equal(Strings.errorUpdateMsg, main.notifyIcon.BalloonTipText);
 			Assert.Equal(ToolTipIcon.Error, main.notifyIcon.BalloonTipIcon);
+
+			// A downloaded update that cannot be started gives the same balloon and closes.
+			main.notifyIcon.BalloonTipText = "";
+			Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "GalsaNia"));
+			File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(www, "download.example")).FullName, "setup"), "not a program");
+			update = new Update();
+			update.Show(main);
+			Assert.True(Util.Pump(() => update.IsDisposed, 15));
+			Assert.Equal(Strings.errorUpdateMsg, main.notifyIcon.BalloonTipText);
 		}
 	}
 }

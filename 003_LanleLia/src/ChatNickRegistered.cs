@@ -20,7 +20,7 @@ namespace LanleLia
         {
             timerNickProgress.Start();
             // OK stays disabled until txtPass holds a non-whitespace character.
-            btnOk.Enabled = false;
+            btnOk.Enabled = txtPass.Text.Trim() != string.Empty;
         }
 
         private void timerNickProgress_Tick(object sender, EventArgs e)

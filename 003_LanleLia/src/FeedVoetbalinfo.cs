@@ -70,8 +70,12 @@ namespace LanleLia
                              Description = feed.Element("description")
                          };
 
-            this.listRss.PrimarySortColumn = this.olvDate;
-            this.listRss.PrimarySortOrder = SortOrder.Descending;
+            // The list belongs to the UI thread, so it is changed through Invoke.
+            this.Invoke((MethodInvoker)delegate
+            {
+                this.listRss.PrimarySortColumn = this.olvDate;
+                this.listRss.PrimarySortOrder = SortOrder.Descending;
+            });
 
             DateTime parsedDate;
 
@@ -93,8 +97,11 @@ namespace LanleLia
                 feedItems.Add(new RssItem(feed.Title.Value, feed.Url.Value, parsedDate, feed.Description.Value));
             }
 
-            this.listRss.SetObjects(feedItems);
-            this.listRss.EmptyListMsg = Strings.errorNoNews;
+            this.Invoke((MethodInvoker)delegate
+            {
+                this.listRss.SetObjects(feedItems);
+                this.listRss.EmptyListMsg = Strings.errorNoNews;
+            });
 
         }
 
@@ -182,7 +189,7 @@ namespace LanleLia
 
         private void bgDownload_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            // Runs on the BackgroundWorker thread, so readRss touches listRss off the UI thread.
+            // Runs on the BackgroundWorker thread; readRss changes listRss through Invoke.
             readRss();
         }
 

@@ -72,9 +72,8 @@ namespace LanleLia
 
         public static bool isIRCChannel(string channel)
         {
-            // No ^ anchor, so the # or & may appear anywhere: "abc#room" matches because its tail
-            // "#room" does. Only the end is anchored.
-            string regex = "(#|&)[a-z0-9_\\-[\\]\\\\^{}|`.]{2,50}$";
+            // Starts with # or &, so "abc#room" is no channel.
+            string regex = "^(#|&)[a-z0-9_\\-[\\]\\\\^{}|`.]{2,50}$";
             System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(regex, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (r.IsMatch(channel))
             {

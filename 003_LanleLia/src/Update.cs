@@ -83,7 +83,7 @@ namespace LanleLia
             if (e.Error == null)
             {
                 try { Process.Start(update);}
-                catch { return; }
+                catch (Exception ex) { client_DownloadFileCompleted(sender, new AsyncCompletedEventArgs(ex, false, null)); return; }
 
                 if (_frm.irc != null)
                 {

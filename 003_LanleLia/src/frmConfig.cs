@@ -121,6 +121,8 @@ namespace LanleLia
         /// </summary>
         public void validateNicks()
         {
+            // In own-chat mode the nicks are not checked, also when the load handler fills them.
+            if (chkOwnChatProgram.Checked) return;
             bool shouldDisable = false;
             if (txtNick.Text != String.Empty)
             {
@@ -137,6 +139,7 @@ namespace LanleLia
             else
             {
                 shouldDisable = true;
+                picErrorNick.Visible = lblErrorNick.Visible = false;
             }
             if (txtAltNick.Text != String.Empty)
             {
@@ -154,6 +157,7 @@ namespace LanleLia
             else
             {
                 shouldDisable = true;
+                picChatAltError.Visible = lblErrorAlternative.Visible = false;
             }
 
             btnSave.Enabled = !shouldDisable;

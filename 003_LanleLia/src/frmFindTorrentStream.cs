@@ -318,7 +318,7 @@ namespace LanleLia
 
                 foreach (string file in directoryFiles)
                 {
-                    if (file.EndsWith(targetFileName))
+                    if (Path.GetFileName(file).Equals(targetFileName, StringComparison.OrdinalIgnoreCase))
                     {
                         _foundFileNames.Add(file);
                     }
@@ -417,7 +417,7 @@ namespace LanleLia
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            btnSave.DialogResult = DialogResult.OK;
+            this.DialogResult = DialogResult.OK;
 
             foreach (SearchResults s in fileCollection)
             {

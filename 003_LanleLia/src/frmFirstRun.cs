@@ -122,6 +122,7 @@ namespace LanleLia
             else
             {
                 isValid = true;
+                picErrorNick.Visible = lblErrorNick.Visible = false;
             }
 
             if (txtNickAlternative.Text != string.Empty)
@@ -141,6 +142,7 @@ namespace LanleLia
             else
             {
                 isValid = true;
+                picChatAltError.Visible = lblErrorAlternative.Visible = false;
             }
   
             btnSubmit.Enabled = (isValid) ? false : true;

@@ -29,7 +29,7 @@ web=$!
 trap 'kill $web 2>/dev/null' EXIT
 export http_proxy=http://127.0.0.1:$port/
 case "$1" in
-  sopdownloadgui) mono 001_SopDownloadGui/bin/Debug/net48/SopDownloadGui.exe ;;
-  lanlelia) stubs/irc/start.sh; mono 003_LanleLia/src/bin/Debug/net48/LanleLia.exe ;;
+  sopdownloadgui) mono SopDownloadGui/bin/Debug/net48/SopDownloadGui.exe ;;
+  lanlelia) stubs/irc/start.sh; mono LanleLia/src/bin/Debug/net48/LanleLia.exe ;;
   *) echo "usage: $0 sopdownloadgui|lanlelia"; exit 2 ;;
 esac

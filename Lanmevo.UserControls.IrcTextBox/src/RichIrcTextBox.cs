@@ -83,7 +83,7 @@ namespace Lanmevo.UserControls.IrcTextBox
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing ) {
-				if( (object)components != null )
+				if( components != null )
 					components.Dispose();
 			}
 			base.Dispose( disposing );
@@ -101,7 +101,7 @@ namespace Lanmevo.UserControls.IrcTextBox
 		{
 			if (isBottomPreferred) {
 				// Makes textbox stay at bottom.
-				Point p = base.GetPositionFromCharIndex((Int32)TextLength - 1);
+				Point p = base.GetPositionFromCharIndex(TextLength - 1);
 				int count = p.Y - base.ClientSize.Height;
 				// The view follows new text only when the last character is less than three lines
 				// below the visible area, so a reader scrolled further up is not pulled down.
@@ -162,7 +162,7 @@ namespace Lanmevo.UserControls.IrcTextBox
 			
 			string ulregular = @"\ul"; // Regular underline IRC (^_)
 			string ulnone = @"\ulnone"; // Closes any existing underline IRC (^_)
-			string iregular = @"\b"; // Regular bold IRC (^B)
+			string boldregular = @"\b"; // Regular bold IRC (^B)
 			string boldnone = @"\b0"; // Closes any existing bold IRC (^B)
 			
 			bool bold = false;
@@ -179,7 +179,7 @@ namespace Lanmevo.UserControls.IrcTextBox
 				// longer colour codes; the fore and back form must be tested before the fore only
 				// form.
 				if (Regex.Match(m.Value, Parse.IrcBoldForm).Success) {
-					if (!bold) { bold = true; line.Insert(m.Index, iregular + " "); }
+					if (!bold) { bold = true; line.Insert(m.Index, boldregular + " "); }
 					else { bold = false; line.Insert(m.Index, boldnone + " "); }
 				} else if (Regex.Match(m.Value, Parse.IrcUnderLineForm).Success) {
 					if (!underline) { underline = true; line.Insert(m.Index, ulregular + " "); }
@@ -280,7 +280,7 @@ namespace Lanmevo.UserControls.IrcTextBox
 		{
 			if (RtfEditedText.Count > 0)
 			{
-				this.Rtf = GetStartOfRtfText() + this.ConcatIrcText() + @"\par}";
+				this.Rtf = GetStartOfRtfText() + this.ConcatIrcText() + Parse.EndOfText;
 			}
 		}
 		

@@ -351,7 +351,7 @@ namespace LanleLia
 
            // Each value is encoded on its own so that '&' or '=' typed by the user cannot split or
            // add fields.
-           string name1 = System.Web.HttpUtility.UrlEncode(txtName.Text);
+           string name = System.Web.HttpUtility.UrlEncode(txtName.Text);
            string mail = System.Web.HttpUtility.UrlEncode(txtMail.Text);
            string feedback = System.Web.HttpUtility.UrlEncode(txtFeedback.Text);
            // The service's types start at 1, so the first list entry is sent as type=1.
@@ -359,7 +359,7 @@ namespace LanleLia
            string allowcontact = checkContact.Checked ? "1" : "0";
 
            //application/x-www-form-urlencoded
-           string postData = String.Format("name={0}&mail={1}&type={2}&feedback={3}&allowcontact={4}", name1, mail, type, feedback, allowcontact);
+           string postData = String.Format("name={0}&mail={1}&type={2}&feedback={3}&allowcontact={4}", name, mail, type, feedback, allowcontact);
 
            // Create POST data and convert it to a byte array.
 

@@ -90,13 +90,13 @@ namespace LanleLia
             chkHideJoinPart.Checked = Settings.Default.showJoinPart;
 
 
-            Functions frmMyForm = new Functions();
+            Functions myFunc = new Functions();
             // "LanleLia_?" marks a nick that was never chosen; a generated one replaces it. For
             // the main nick it is kept only in memory unless the alternative is also generated and
             // triggers the Save below.
             if (Settings.Default.nickName == "LanleLia_?")
             {
-                txtNick.Text = frmMyForm.newUsername();
+                txtNick.Text = myFunc.newUsername();
                 Settings.Default.nickName = txtNick.Text;
             }
             else
@@ -106,7 +106,7 @@ namespace LanleLia
 
             if (Settings.Default.nickAlternative == "LanleLia_?")
             {
-                txtAltNick.Text = frmMyForm.newUsername();
+                txtAltNick.Text = myFunc.newUsername();
                 Settings.Default.nickAlternative = txtAltNick.Text;
                 Settings.Default.Save();
             }

@@ -100,18 +100,17 @@ namespace LanleLia
         }
 
         /// <summary>
-        /// Here isValid set to true means an error was found; submit is enabled only when neither
-        /// nick sets it.
+        /// Submit is enabled only when neither nick has an error.
         /// </summary>
         public void validateNicks()
         {
-            bool isValid = false;
+            bool shouldDisable = false;
             // An empty main nick blocks submit but shows no error marker.
             if (txtNick.Text != string.Empty)
             {
                 if (!Functions.isIRCNick(txtNick.Text))
                 {
-                    isValid = true;
+                    shouldDisable = true;
                     picErrorNick.Visible = lblErrorNick.Visible = true;
                 }
                 else
@@ -121,7 +120,7 @@ namespace LanleLia
             }
             else
             {
-                isValid = true;
+                shouldDisable = true;
                 picErrorNick.Visible = lblErrorNick.Visible = false;
             }
 
@@ -131,7 +130,7 @@ namespace LanleLia
                 // case-sensitively.
                 if (!Functions.isIRCNick(txtNickAlternative.Text) || (txtNick.Text == txtNickAlternative.Text))
                 {
-                    isValid = true;
+                    shouldDisable = true;
                     picChatAltError.Visible = lblErrorAlternative.Visible = true;
                 }
                 else
@@ -141,11 +140,11 @@ namespace LanleLia
             }
             else
             {
-                isValid = true;
+                shouldDisable = true;
                 picChatAltError.Visible = lblErrorAlternative.Visible = false;
             }
   
-            btnSubmit.Enabled = (isValid) ? false : true;
+            btnSubmit.Enabled = !shouldDisable;
         }
 
         private void txtNickAlternative_TextChanged(object sender, EventArgs e)
@@ -179,8 +178,8 @@ namespace LanleLia
             // The wizard is hidden, not closed, because it is the main form passed to
             // Application.Run and closing it would end the application.
             this.Hide();
-            frmStartup w2 = new frmStartup();
-            w2.Show();
+            frmStartup startup = new frmStartup();
+            startup.Show();
         }
 
         private void comboLanguage_SelectedIndexChanged(object sender, EventArgs e)

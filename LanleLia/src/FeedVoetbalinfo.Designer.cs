@@ -34,7 +34,7 @@ namespace LanleLia
             this.olvTitle = new BrightIdeasSoftware.OLVColumn();
             this.toolDescription = new DevExpress.Utils.ToolTipController(this.components);
             this.lblInfo = new System.Windows.Forms.Label();
-            this.lblFeedbackText = new System.Windows.Forms.Label();
+            this.lblSubtitle = new System.Windows.Forms.Label();
             this.lblPCtitle = new System.Windows.Forms.Label();
             this.btnClose = new System.Windows.Forms.Button();
             this.logoVoetbalInfo = new System.Windows.Forms.PictureBox();
@@ -113,16 +113,16 @@ namespace LanleLia
             this.toolDescription.SetToolTip(this.lblInfo, resources.GetString("lblInfo.ToolTip"));
             this.toolDescription.SetToolTipIconType(this.lblInfo, ((DevExpress.Utils.ToolTipIconType)(resources.GetObject("lblInfo.ToolTipIconType"))));
             // 
-            // lblFeedbackText
+            // lblSubtitle
             // 
-            resources.ApplyResources(this.lblFeedbackText, "lblFeedbackText");
-            this.toolDescription.SetAllowHtmlText(this.lblFeedbackText, ((DevExpress.Utils.DefaultBoolean)(resources.GetObject("lblFeedbackText.AllowHtmlText"))));
-            this.lblFeedbackText.BackColor = System.Drawing.Color.White;
-            this.lblFeedbackText.ForeColor = System.Drawing.Color.Gray;
-            this.lblFeedbackText.Name = "lblFeedbackText";
-            this.toolDescription.SetTitle(this.lblFeedbackText, resources.GetString("lblFeedbackText.Title"));
-            this.toolDescription.SetToolTip(this.lblFeedbackText, resources.GetString("lblFeedbackText.ToolTip"));
-            this.toolDescription.SetToolTipIconType(this.lblFeedbackText, ((DevExpress.Utils.ToolTipIconType)(resources.GetObject("lblFeedbackText.ToolTipIconType"))));
+            resources.ApplyResources(this.lblSubtitle, "lblSubtitle");
+            this.toolDescription.SetAllowHtmlText(this.lblSubtitle, ((DevExpress.Utils.DefaultBoolean)(resources.GetObject("lblSubtitle.AllowHtmlText"))));
+            this.lblSubtitle.BackColor = System.Drawing.Color.White;
+            this.lblSubtitle.ForeColor = System.Drawing.Color.Gray;
+            this.lblSubtitle.Name = "lblSubtitle";
+            this.toolDescription.SetTitle(this.lblSubtitle, resources.GetString("lblSubtitle.Title"));
+            this.toolDescription.SetToolTip(this.lblSubtitle, resources.GetString("lblSubtitle.ToolTip"));
+            this.toolDescription.SetToolTipIconType(this.lblSubtitle, ((DevExpress.Utils.ToolTipIconType)(resources.GetObject("lblSubtitle.ToolTipIconType"))));
             // 
             // lblPCtitle
             // 
@@ -178,7 +178,7 @@ namespace LanleLia
             this.toolDescription.SetAllowHtmlText(this, ((DevExpress.Utils.DefaultBoolean)(resources.GetObject("$this.AllowHtmlText"))));
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.btnClose);
-            this.Controls.Add(this.lblFeedbackText);
+            this.Controls.Add(this.lblSubtitle);
             this.Controls.Add(this.lblPCtitle);
             this.Controls.Add(this.lblInfo);
             this.Controls.Add(this.logoVoetbalInfo);
@@ -207,7 +207,7 @@ namespace LanleLia
         private BrightIdeasSoftware.OLVColumn olvTitle;
         private System.Windows.Forms.PictureBox logoVoetbalInfo;
         private System.Windows.Forms.Label lblInfo;
-        private System.Windows.Forms.Label lblFeedbackText;
+        private System.Windows.Forms.Label lblSubtitle;
         private System.Windows.Forms.Label lblPCtitle;
         private System.ComponentModel.BackgroundWorker bgDownload;
         public DevExpress.Utils.ToolTipController toolDescription;

@@ -41,7 +41,7 @@ namespace LanleLia
                 private System.Windows.Forms.GroupBox grpWaiting;
                 private System.Windows.Forms.Label lblStatusUpload;
                 private ProgressBar prgUpload;
-                private System.Windows.Forms.PictureBox pictureBox1;
+                private System.Windows.Forms.PictureBox picBg;
                 private PictureBox errorMail;
                 private PictureBox errName;
                 private Label lblMailError;
@@ -113,12 +113,12 @@ namespace LanleLia
                 this.timerCheck = new System.Windows.Forms.Timer(this.components);
                 this.errName = new System.Windows.Forms.PictureBox();
                 this.errorMail = new System.Windows.Forms.PictureBox();
-                this.pictureBox1 = new System.Windows.Forms.PictureBox();
+                this.picBg = new System.Windows.Forms.PictureBox();
                 this.errFeedback = new System.Windows.Forms.PictureBox();
                 this.grpWaiting.SuspendLayout();
                 ((System.ComponentModel.ISupportInitialize)(this.errName)).BeginInit();
                 ((System.ComponentModel.ISupportInitialize)(this.errorMail)).BeginInit();
-                ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+                ((System.ComponentModel.ISupportInitialize)(this.picBg)).BeginInit();
                 ((System.ComponentModel.ISupportInitialize)(this.errFeedback)).BeginInit();
                 this.SuspendLayout();
                 // 
@@ -261,13 +261,13 @@ namespace LanleLia
                 this.errorMail.Name = "errorMail";
                 this.errorMail.TabStop = false;
                 // 
-                // pictureBox1
+                // picBg
                 // 
-                resources.ApplyResources(this.pictureBox1, "pictureBox1");
-                this.pictureBox1.BackColor = System.Drawing.Color.White;
-                this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-                this.pictureBox1.Name = "pictureBox1";
-                this.pictureBox1.TabStop = false;
+                resources.ApplyResources(this.picBg, "picBg");
+                this.picBg.BackColor = System.Drawing.Color.White;
+                this.picBg.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+                this.picBg.Name = "picBg";
+                this.picBg.TabStop = false;
                 // 
                 // errFeedback
                 // 
@@ -299,7 +299,7 @@ namespace LanleLia
                 this.Controls.Add(this.checkContact);
                 this.Controls.Add(this.lblQuestion);
                 this.Controls.Add(this.txtFeedback);
-                this.Controls.Add(this.pictureBox1);
+                this.Controls.Add(this.picBg);
                 this.Controls.Add(this.lblErrFeedback);
                 this.Controls.Add(this.errFeedback);
                 this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -313,7 +313,7 @@ namespace LanleLia
                 this.grpWaiting.PerformLayout();
                 ((System.ComponentModel.ISupportInitialize)(this.errName)).EndInit();
                 ((System.ComponentModel.ISupportInitialize)(this.errorMail)).EndInit();
-                ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+                ((System.ComponentModel.ISupportInitialize)(this.picBg)).EndInit();
                 ((System.ComponentModel.ISupportInitialize)(this.errFeedback)).EndInit();
                 this.ResumeLayout(false);
                 this.PerformLayout();

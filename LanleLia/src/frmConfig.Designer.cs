@@ -43,7 +43,7 @@ namespace LanleLia
             this.lblNick = new System.Windows.Forms.Label();
             this.chkSound = new System.Windows.Forms.CheckBox();
             this.btnSave = new System.Windows.Forms.Button();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.grpGeneral = new System.Windows.Forms.GroupBox();
             this.comboLanguage = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.imgFlags = new System.Windows.Forms.ImageList(this.components);
             this.lblLanguage = new System.Windows.Forms.Label();
@@ -54,14 +54,14 @@ namespace LanleLia
             this.lblChannels = new System.Windows.Forms.Label();
             this.btnCancel = new System.Windows.Forms.Button();
             this.lblPCtitle = new System.Windows.Forms.Label();
-            this.lblFeedbackText = new System.Windows.Forms.Label();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.lblSubtitle = new System.Windows.Forms.Label();
+            this.picBg = new System.Windows.Forms.PictureBox();
             this.Chat.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picChatAltError)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picErrorNick)).BeginInit();
-            this.groupBox2.SuspendLayout();
+            this.grpGeneral.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboLanguage.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picBg)).BeginInit();
             this.SuspendLayout();
             // 
             // Chat
@@ -155,18 +155,18 @@ namespace LanleLia
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
-            // groupBox2
+            // grpGeneral
             // 
-            resources.ApplyResources(this.groupBox2, "groupBox2");
-            this.groupBox2.Controls.Add(this.comboLanguage);
-            this.groupBox2.Controls.Add(this.lblLanguage);
-            this.groupBox2.Controls.Add(this.chkUpdate);
-            this.groupBox2.Controls.Add(this.comboDisplay);
-            this.groupBox2.Controls.Add(this.lblDisplay);
-            this.groupBox2.Controls.Add(this.comboChannelList);
-            this.groupBox2.Controls.Add(this.lblChannels);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.TabStop = false;
+            resources.ApplyResources(this.grpGeneral, "grpGeneral");
+            this.grpGeneral.Controls.Add(this.comboLanguage);
+            this.grpGeneral.Controls.Add(this.lblLanguage);
+            this.grpGeneral.Controls.Add(this.chkUpdate);
+            this.grpGeneral.Controls.Add(this.comboDisplay);
+            this.grpGeneral.Controls.Add(this.lblDisplay);
+            this.grpGeneral.Controls.Add(this.comboChannelList);
+            this.grpGeneral.Controls.Add(this.lblChannels);
+            this.grpGeneral.Name = "grpGeneral";
+            this.grpGeneral.TabStop = false;
             // 
             // comboLanguage
             // 
@@ -249,20 +249,20 @@ namespace LanleLia
             this.lblPCtitle.BackColor = System.Drawing.Color.White;
             this.lblPCtitle.Name = "lblPCtitle";
             // 
-            // lblFeedbackText
+            // lblSubtitle
             // 
-            resources.ApplyResources(this.lblFeedbackText, "lblFeedbackText");
-            this.lblFeedbackText.BackColor = System.Drawing.Color.White;
-            this.lblFeedbackText.ForeColor = System.Drawing.Color.Gray;
-            this.lblFeedbackText.Name = "lblFeedbackText";
+            resources.ApplyResources(this.lblSubtitle, "lblSubtitle");
+            this.lblSubtitle.BackColor = System.Drawing.Color.White;
+            this.lblSubtitle.ForeColor = System.Drawing.Color.Gray;
+            this.lblSubtitle.Name = "lblSubtitle";
             // 
-            // pictureBox1
+            // picBg
             // 
-            resources.ApplyResources(this.pictureBox1, "pictureBox1");
-            this.pictureBox1.BackColor = System.Drawing.Color.White;
-            this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.TabStop = false;
+            resources.ApplyResources(this.picBg, "picBg");
+            this.picBg.BackColor = System.Drawing.Color.White;
+            this.picBg.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.picBg.Name = "picBg";
+            this.picBg.TabStop = false;
             // 
             // frmConfig
             // 
@@ -270,11 +270,11 @@ namespace LanleLia
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
-            this.Controls.Add(this.lblFeedbackText);
+            this.Controls.Add(this.lblSubtitle);
             this.Controls.Add(this.lblPCtitle);
-            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.picBg);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.grpGeneral);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.Chat);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -288,10 +288,10 @@ namespace LanleLia
             this.Chat.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picChatAltError)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picErrorNick)).EndInit();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
+            this.grpGeneral.ResumeLayout(false);
+            this.grpGeneral.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboLanguage.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picBg)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -306,7 +306,7 @@ namespace LanleLia
         private System.Windows.Forms.Label lblNick;
         private System.Windows.Forms.CheckBox chkSound;
         private System.Windows.Forms.Button btnSave;
-        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox grpGeneral;
         private System.Windows.Forms.ComboBox comboChannelList;
         private System.Windows.Forms.Label lblChannels;
         private System.Windows.Forms.Button btnCancel;
@@ -314,8 +314,8 @@ namespace LanleLia
         private System.Windows.Forms.ComboBox comboDisplay;
         private System.Windows.Forms.Label lblDisplay;
         private System.Windows.Forms.Label lblPCtitle;
-        private System.Windows.Forms.Label lblFeedbackText;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.Label lblSubtitle;
+        private System.Windows.Forms.PictureBox picBg;
         private System.Windows.Forms.CheckBox chkUpdate;
         private System.Windows.Forms.CheckBox chkHideJoinPart;
         private System.Windows.Forms.Label lblLanguage;

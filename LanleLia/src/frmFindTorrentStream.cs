@@ -11,10 +11,10 @@ namespace LanleLia
     public class frmFindTorrentStream : Form
     {
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox picSearchIcon;
         private System.Windows.Forms.Label lblPCtitle;
-        private System.Windows.Forms.PictureBox pictureBox2;
-        private System.Windows.Forms.Label lblFeedbackText;
+        private System.Windows.Forms.PictureBox picBg;
+        private System.Windows.Forms.Label lblSubtitle;
         private System.Windows.Forms.Button btnSave;
         private BrightIdeasSoftware.ObjectListView listSearchResults;
         private BrightIdeasSoftware.OLVColumn olvPath;
@@ -26,7 +26,7 @@ namespace LanleLia
         private BrightIdeasSoftware.OLVColumn olvCheckbox;
         private System.Windows.Forms.GroupBox grpSearch;
         private System.Windows.Forms.Button btnCancel;
-        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraEditors.LabelControl lblInstruction;
         private System.Windows.Forms.Button btnBrowse;
         private System.Windows.Forms.OpenFileDialog fileBrowser;
 
@@ -43,7 +43,7 @@ namespace LanleLia
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmFindTorrentStream));
             this.lblPCtitle = new System.Windows.Forms.Label();
-            this.lblFeedbackText = new System.Windows.Forms.Label();
+            this.lblSubtitle = new System.Windows.Forms.Label();
             this.panelSearching = new DevExpress.XtraEditors.PanelControl();
             this.lblBusy = new System.Windows.Forms.Label();
             this.picInfoIcon = new System.Windows.Forms.PictureBox();
@@ -52,20 +52,20 @@ namespace LanleLia
             this.olvCheckbox = new BrightIdeasSoftware.OLVColumn();
             this.olvPath = new BrightIdeasSoftware.OLVColumn();
             this.btnSave = new System.Windows.Forms.Button();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.pictureBox2 = new System.Windows.Forms.PictureBox();
+            this.picSearchIcon = new System.Windows.Forms.PictureBox();
+            this.picBg = new System.Windows.Forms.PictureBox();
             this.bgFindFiles = new System.ComponentModel.BackgroundWorker();
             this.grpSearch = new System.Windows.Forms.GroupBox();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnBrowse = new System.Windows.Forms.Button();
             this.fileBrowser = new System.Windows.Forms.OpenFileDialog();
-            this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+            this.lblInstruction = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.panelSearching)).BeginInit();
             this.panelSearching.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picInfoIcon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.listSearchResults)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picSearchIcon)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picBg)).BeginInit();
             this.grpSearch.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -75,12 +75,12 @@ namespace LanleLia
             this.lblPCtitle.BackColor = System.Drawing.Color.White;
             this.lblPCtitle.Name = "lblPCtitle";
             // 
-            // lblFeedbackText
+            // lblSubtitle
             // 
-            resources.ApplyResources(this.lblFeedbackText, "lblFeedbackText");
-            this.lblFeedbackText.BackColor = System.Drawing.Color.White;
-            this.lblFeedbackText.ForeColor = System.Drawing.Color.Gray;
-            this.lblFeedbackText.Name = "lblFeedbackText";
+            resources.ApplyResources(this.lblSubtitle, "lblSubtitle");
+            this.lblSubtitle.BackColor = System.Drawing.Color.White;
+            this.lblSubtitle.ForeColor = System.Drawing.Color.Gray;
+            this.lblSubtitle.Name = "lblSubtitle";
             // 
             // panelSearching
             // 
@@ -189,21 +189,21 @@ namespace LanleLia
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
-            // pictureBox1
+            // picSearchIcon
             // 
-            resources.ApplyResources(this.pictureBox1, "pictureBox1");
-            this.pictureBox1.BackColor = System.Drawing.Color.White;
-            this.pictureBox1.Image = global::LanleLia.Properties.Resources.magnifier;
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.TabStop = false;
+            resources.ApplyResources(this.picSearchIcon, "picSearchIcon");
+            this.picSearchIcon.BackColor = System.Drawing.Color.White;
+            this.picSearchIcon.Image = global::LanleLia.Properties.Resources.magnifier;
+            this.picSearchIcon.Name = "picSearchIcon";
+            this.picSearchIcon.TabStop = false;
             // 
-            // pictureBox2
+            // picBg
             // 
-            resources.ApplyResources(this.pictureBox2, "pictureBox2");
-            this.pictureBox2.BackColor = System.Drawing.Color.White;
-            this.pictureBox2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pictureBox2.Name = "pictureBox2";
-            this.pictureBox2.TabStop = false;
+            resources.ApplyResources(this.picBg, "picBg");
+            this.picBg.BackColor = System.Drawing.Color.White;
+            this.picBg.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.picBg.Name = "picBg";
+            this.picBg.TabStop = false;
             // 
             // bgFindFiles
             // 
@@ -228,11 +228,11 @@ namespace LanleLia
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // labelControl1
+            // lblInstruction
             // 
-            resources.ApplyResources(this.labelControl1, "labelControl1");
-            this.labelControl1.AllowHtmlString = true;
-            this.labelControl1.Name = "labelControl1";
+            resources.ApplyResources(this.lblInstruction, "lblInstruction");
+            this.lblInstruction.AllowHtmlString = true;
+            this.lblInstruction.Name = "lblInstruction";
             // 
             // frmFindTorrentStream
             // 
@@ -242,11 +242,11 @@ namespace LanleLia
             this.CancelButton = this.btnCancel;
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.labelControl1);
-            this.Controls.Add(this.lblFeedbackText);
-            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.lblInstruction);
+            this.Controls.Add(this.lblSubtitle);
+            this.Controls.Add(this.picSearchIcon);
             this.Controls.Add(this.lblPCtitle);
-            this.Controls.Add(this.pictureBox2);
+            this.Controls.Add(this.picBg);
             this.Controls.Add(this.grpSearch);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -258,8 +258,8 @@ namespace LanleLia
             this.panelSearching.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picInfoIcon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.listSearchResults)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picSearchIcon)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picBg)).EndInit();
             this.grpSearch.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

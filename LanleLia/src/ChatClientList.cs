@@ -90,7 +90,7 @@ namespace LanleLia
             this.listChannels.AllColumns.Add(this.olvName);
             this.listChannels.AllColumns.Add(this.olvChatters);
             this.listChannels.AllColumns.Add(this.olvTopic);
-            this.listChannels.AlternateRowBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(250)))), ((int)(((byte)(250)))), ((int)(((byte)(240)))));
+            this.listChannels.AlternateRowBackColor = System.Drawing.Color.FromArgb(250, 250, 240);
             this.listChannels.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.olvName,
             this.olvChatters,

@@ -52,7 +52,7 @@ namespace LanleLia
             this.listRss.AllColumns.Add(this.olvDate);
             this.listRss.AllColumns.Add(this.olvTitle);
             this.toolDescription.SetAllowHtmlText(this.listRss, ((DevExpress.Utils.DefaultBoolean)(resources.GetObject("listRss.AllowHtmlText"))));
-            this.listRss.AlternateRowBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(250)))), ((int)(((byte)(250)))), ((int)(((byte)(240)))));
+            this.listRss.AlternateRowBackColor = System.Drawing.Color.FromArgb(250, 250, 240);
             this.listRss.BackColor = System.Drawing.SystemColors.Window;
             this.listRss.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.olvDate,

@@ -139,8 +139,6 @@ namespace LanleLia
             {
                 RssItem rssItem = ((RssItem)this.listRss.GetModelObject(e.Item.Index));
 
-                System.Drawing.Image img = global::LanleLia.Properties.Resources.document_globe;
-
                 // Hover over the item; create a tooltip to show the news' summary
                 ToolTipControllerShowEventArgs toolSettings = new ToolTipControllerShowEventArgs();
 
@@ -152,7 +150,7 @@ namespace LanleLia
                 // as tags.
                 superTooltipSettings.Contents.Text = rssItem.description;
                 superTooltipSettings.Footer.Text = Strings.tooltipOpenNewsBrowser;
-                superTooltipSettings.Footer.Image = img;
+                superTooltipSettings.Footer.Image = global::LanleLia.Properties.Resources.document_globe;
                 superTooltipSettings.ShowFooterSeparator = true;
 
                 toolSettings.Rounded = true;

@@ -525,7 +525,6 @@ namespace LanleLia
         private void timerCheck_Tick(object sender, EventArgs e)
         {
            bool error = false;
-           bool test = false;
 
            // No check runs until all three fields have been edited at least once.
            if (editFeedback && editName && editMail)
@@ -534,18 +533,15 @@ namespace LanleLia
               // refreshed on each tick.
               if (editName)
               {
-                 test = checkName();
-                 if (!test) error = true;
+                 if (!checkName()) error = true;
               }
               if (editMail)
               {
-                 test = checkMail();
-                 if (!test) error = true;
+                 if (!checkMail()) error = true;
               }
               if (editFeedback)
               {
-                 test = checkFeedback();
-                 if (!test) error = true;
+                 if (!checkFeedback()) error = true;
               }
               // Sending is enabled only when every check passed on the same tick.
               if (!error)

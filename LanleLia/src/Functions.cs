@@ -39,8 +39,7 @@ namespace LanleLia
         /// </summary>
         public long UnixTimeNow()
         {
-            var timeSpan = (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0));
-            return (long)timeSpan.TotalSeconds;
+            return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds;
         }
 
         /// <summary>
@@ -102,9 +101,7 @@ namespace LanleLia
         /// </summary>
         public static string getVersion()
         {
-            string metadata = string.Format("{0}.{1:ddMMyyyy}",version,release);
-            
-            return metadata;
+            return string.Format("{0}.{1:ddMMyyyy}",version,release);
         
         }
         /// <summary>
@@ -128,10 +125,7 @@ namespace LanleLia
             }
             // Every list is non-empty, so the random index is always valid; Next's upper bound is
             // exclusive.
-            var messageCount = lMessages.Count;
-            var randomIndex = rnd.Next(0, messageCount);
-            var message = lMessages[randomIndex];
-            return message;
+            return lMessages[rnd.Next(0, lMessages.Count)];
         }
 
         /// <summary>
@@ -144,8 +138,7 @@ namespace LanleLia
             // Runs six times, for i from 0 to 5.
             for (int i = 0; i <= 5; i++)
             {
-                var index = rnd.Next(0, 9) + 1;
-                s += index.ToString();
+                s += (rnd.Next(0, 9) + 1).ToString();
             }
             return "LanleLia_" + s;
         }

@@ -32,8 +32,7 @@ namespace LanleLia
             date = char.ToUpper(date[0]) + date.Substring(1);  
             this.DateOnly = date;
             // 24-hour clock, e.g. 21:05.
-            date = dateTime.ToString("HH:mm");
-            this.Time = date;
+            this.Time = dateTime.ToString("HH:mm");
             this.Status = status;
         }
 

@@ -53,8 +53,7 @@ namespace LanleLia
                 // The cast assumes the dialog was shown with a frmMain owner; any other owner, or
                 // none, fails here when the language changes.
                 frmMain frmMyForm = (frmMain)this.Owner;
-                DialogResult result = DialogResult.Yes;
-                result = MessageBox.Show(string.Format("{0}\n{1}", 
+                DialogResult result = MessageBox.Show(string.Format("{0}\n{1}", 
                     Strings.msgLanguageRequiresRestart, 
                     Strings.msgRestartNow),
                     Strings.msgRestartTitle, 

@@ -169,8 +169,7 @@ namespace LanleLia
             // Clearing firstrun before Save makes the next launch skip this wizard.
             Properties.Settings.Default.firstrun = false;
             Properties.Settings.Default.Save();
-            CultureInfo culture;
-            culture = new CultureInfo(comboLanguage.EditValue.ToString());
+            CultureInfo culture = new CultureInfo(comboLanguage.EditValue.ToString());
             Thread.CurrentThread.CurrentUICulture = culture;
             // Localizes only this form; the startup form created afterwards picks up the new
             // culture because the thread culture was just changed.
@@ -184,10 +183,7 @@ namespace LanleLia
 
         private void comboLanguage_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string language = comboLanguage.EditValue.ToString();
-            CultureInfo culture;
-            culture = new CultureInfo(language);
-            localize(culture);
+            localize(new CultureInfo(comboLanguage.EditValue.ToString()));
         }
 
         private void txtNick_TextChanged(object sender, EventArgs e)

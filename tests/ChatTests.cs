@@ -40,7 +40,7 @@ namespace Tests
 		public void Dispose() { try { Send("QUIT"); } catch { } tcp.Close(); }
 	}
 
-	// Jobs 14 to 16: the chat against the local ngircd and atheme, through ChatClient as frmMain opens it.
+	// The chat against the local ngircd and atheme, through ChatClient as frmMain opens it.
 	[Collection("chat")]
 	public class ChatTests : IDisposable
 	{

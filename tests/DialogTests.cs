@@ -9,7 +9,7 @@ using Settings = LanleLia.Properties.Settings;
 
 namespace Tests
 {
-	// Jobs 10 to 13: feedback, news, the player search and the update, through the real forms and stubs/web.
+	// Feedback, news, the player search and the update, through the real forms and stubs/web.
 	public class DialogTests : IDisposable
 	{
 		readonly string www = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "www" + Guid.NewGuid())).FullName;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-	// Jobs 4 and 5: IRC codes become RTF, and a colour change redraws the kept lines.
+	// IRC codes become RTF, and a colour change redraws the kept lines.
 	public class IrcTextBoxTests
 	{
 		const string C = "\u0003", B = "\u0002", U = "\u001F", O = "\u000F";

@@ -9,7 +9,7 @@ using Settings = LanleLia.Properties.Settings;
 
 namespace Tests
 {
-	// Jobs 6 to 9: the first-run wizard, the startup form, the main window and the settings, and the rules under them.
+	// The first-run wizard, the startup form, the main window and the settings, and the rules under them.
 	public class LanleLiaTests : IDisposable
 	{
 		public LanleLiaTests()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	// Jobs 1 to 3: the check, the downloads and installs, and the countdown, through the real Main form.
+	// The check, the downloads and installs, and the countdown, through the real Main form.
 	public class SopDownloadGuiTests
 	{
 		const string Uninstall = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
